@@ -58,7 +58,7 @@ public class GameTests
 		Frames(1);
 	}
 
-	static Animator Animator(string name)
+	static Animator AnimatorOf(string name)
 	{
 		return GameObject.Find(name).GetComponent<Animator>();
 	}
@@ -221,12 +221,12 @@ public class GameTests
 		Frames(1);
 		Assert.Equal(x - 2 * 0.02f, goblin.position.x, 4);
 		Frames(60);
-		Assert.False(Animator("Goblin").GetBool("Left"));
+		Assert.False(AnimatorOf("Goblin").GetBool("Left"));
 		x = goblin.position.x;
 		Frames(1);
 		Assert.True(goblin.position.x > x);
 		Frames(120);
-		Assert.True(Animator("Goblin").GetBool("Left"));
+		Assert.True(AnimatorOf("Goblin").GetBool("Left"));
 		x = goblin.position.x;
 		Frames(1);
 		Assert.True(goblin.position.x < x);
@@ -264,7 +264,7 @@ public class GameTests
 			Frames(1, fire: 1);
 			Frames(25);
 			if (lives > 0)
-				Assert.Equal(lives, Animator("GoblinHearts").GetFloat("Lives"));
+				Assert.Equal(lives, AnimatorOf("GoblinHearts").GetFloat("Lives"));
 		}
 		Assert.Null(GameObject.Find("Goblin"));
 	}
@@ -277,7 +277,7 @@ public class GameTests
 		for (int lives = 2; lives >= 1; lives--)
 		{
 			Touch("Goblin");
-			Assert.Equal(lives, Animator("Hearts").GetFloat("Lives"));
+			Assert.Equal(lives, AnimatorOf("Hearts").GetFloat("Lives"));
 		}
 		Transform player = Find("Player");
 		Touch("Goblin");
