@@ -213,22 +213,14 @@ public class PlayerScript : MonoBehaviour
 				// Horizontal swings take priority; an up or down swing only happens with no
 				// horizontal input.
 				if(faceRight && !usingY) { //if the player is facing right and not moving up or down, respawn the sword to the right of the player
-					float offset = 0;
-					v += new Vector3(offset, 0f,  0f);
 					// Each direction uses a start angle 90 degrees apart, since the swing then
 					// rotates a fixed arc.
 					Instantiate(Sword, v, Quaternion.Euler(new Vector3(0,0,65)));
 				}else if(!faceRight && !usingY) { //if the player is facing left and not moving up or down, respawn the sword to the left of the player
-					float offset = 0;
-					v += new Vector3(offset, 0f,  0f);
 					Instantiate(Sword, v, Quaternion.Euler(new Vector3(0,0,245)));
 				}else if(faceUp && !usingX){ //if the player is facing up and not moving left or right, respawn the sword above the player
-					float offset = 0;
-					v += new Vector3(offset, 0f, 0f);
 					Instantiate(Sword, v, Quaternion.Euler(new Vector3(0,0,155)));
 				}else if(!faceUp && !usingX){ //if the player is facing down and not moving left or right, respawn the sword below the player
-					float offset = 0;
-					v += new Vector3(offset, 0f, 0f);
 					Instantiate(Sword, v, Quaternion.Euler(new Vector3(0,0,335)));
 				}
 			fireCB = true;
