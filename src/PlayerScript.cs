@@ -303,7 +303,7 @@ public class PlayerScript : MonoBehaviour
 		if(other.tag == "Portal") {
 			// Without three gems the portal does nothing.
 			if (GemsCollected >= 3) {
-				SceneManager.LoadScene (scene ?? "");
+				SceneManager.LoadScene (scene);
 				// Incremented after LoadScene is called; the new scene loads later, so its Start
 				// sees the new value.
 				currScene = currScene + 1;
