@@ -20,7 +20,7 @@ public class SwordScript : MonoBehaviour
 	//sets the speed of the rotation of the sword object
 	private float speed = -6;
 	//the angle the sword has rotated through so far
-	float temp;
+	float swingAngle;
 	/// <summary>
 	/// Static, so it reflects any live sword; all swords share it.
 	/// </summary>
@@ -29,7 +29,7 @@ public class SwordScript : MonoBehaviour
 	//sets the swing angle to zero and marks the sword as not active
 	void Start()
 	{
-		temp = 0;
+		swingAngle = 0;
 		// Reset on spawn; the first FixedUpdate sets it true, so a just-spawned sword reads
 		// inactive until then.
 		active = false;
@@ -43,15 +43,15 @@ public class SwordScript : MonoBehaviour
 		if(GameObject.Find("Main Camera").GetComponent<CameraScript>().getPause()){
 			return;
 		}
-		// Speed -6 per fixed step adds 6 degrees to temp, so a swing lasts 21 steps (0 to 126)
+		// Speed -6 per fixed step adds 6 degrees to swingAngle, so a swing lasts 21 steps (0 to 126)
 		// before removal.
-		if (temp <= 120)
+		if (swingAngle <= 120)
 		{
 			transform.Rotate(0, 0, speed);
 			active = true;
-			temp -= speed;
+			swingAngle -= speed;
 		}
-		else if(temp > 120)
+		else if(swingAngle > 120)
 		{
 			active = false;
 			// The flag is cleared before destruction so the player can move and attack again.
