@@ -11,19 +11,19 @@ public class GoblinMovement : MonoBehaviour {
 
 	public Animator anim;
 	public Transform hearts;
-	Animator lives;
-	int lifes;
+	Animator heartsAnim;
+	int lives;
 
 	float xval;
 
 	// Use this for initialization
 	void Start () {
 		xval = speed;
-		lifes = 3;
+		lives = 3;
 		anim = GetComponent<Animator>();
 		// Expects the hearts display to be the second child, index 1, of the goblin.
 		hearts = transform.GetChild(1);
-		lives = hearts.GetComponent<Animator>();
+		heartsAnim = hearts.GetComponent<Animator>();
 	}
 	
 	// Update is called once per frame
@@ -52,11 +52,11 @@ public class GoblinMovement : MonoBehaviour {
 	}
 
 	public void LoseLife() {
-		lifes--;
-		lives.SetFloat ("Lives", lifes);
+		lives--;
+		heartsAnim.SetFloat ("Lives", lives);
 		// Three hits destroy the goblin; extra hits in the same frame still decrement before
 		// removal.
-		if (lifes <= 0) {
+		if (lives <= 0) {
 			Destroy (gameObject);
 		}
 	}
