@@ -64,7 +64,7 @@ public class CameraScript : MonoBehaviour {
 		yVal = player.transform.position.y;
 
 		//diplay the number of gems collected (gem collection started at 0)
-		scoreText.text = "Gems Collected: " + (0).ToString();	
+		scoreText.text = "Gems Collected: " + 0.ToString();	
 	
 		//pause system
 		pause = false;
@@ -168,7 +168,7 @@ public class CameraScript : MonoBehaviour {
 	//update the gems collected
 	public void addPoint(float score){
 		// Takes the running total, not an increment, so callers pass the full count.
-		scoreText.text = "Gems Collected: " + (score).ToString();
+		scoreText.text = "Gems Collected: " + score.ToString();
 	}
 
 }
